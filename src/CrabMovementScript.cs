@@ -34,10 +34,11 @@ public class CrabMovementScript : MonoBehaviour{
 		// Start and target are only recomputed while lerping is false.
 		if(lerping == false) {
             startPos = this.transform.position;
-            // The move is along z only, by moveAmount, in the direction of the pressed key.
+            // The move is along z only, by moveAmount, in the direction of the pressed key, kept
+            // between minTargetZ and maxTargetZ.
             targetPos = new Vector3(startPos.x,
                                     startPos.y,
-                                    startPos.z + (movingRight ? moveAmount : -moveAmount));
+                                    Mathf.Clamp(startPos.z + (movingRight ? moveAmount : -moveAmount), minTargetZ, maxTargetZ));
         }
         
 		// The weight is speed times frame time, e.g. 0.1 × 0.02 = 0.002, so each frame lands 0.2%

@@ -9,11 +9,15 @@ using UnityEngine.SceneManagement;
 public class MenuManagerScript : MonoBehaviour {
 	public Button mainGame;
 	public Button credits;
+	public Button movementSandbox;
+	public Button fencingSandbox;
 
 	void Start () {
-		// mainGame must be assigned in the inspector, while credits is optional.
+		// mainGame must be assigned in the inspector, while the others are optional.
 		mainGame.onClick.AddListener(OnClick_MainGame);
 		if (credits != null) credits.onClick.AddListener(OnClick_Credits);
+		if (movementSandbox != null) movementSandbox.onClick.AddListener(OnClick_MovementSandbox);
+		if (fencingSandbox != null) fencingSandbox.onClick.AddListener(OnClick_FencingSandbox);
 	}
 
 	private void OnClick_MainGame() {
@@ -29,7 +33,7 @@ public class MenuManagerScript : MonoBehaviour {
 	}
 	private void OnClick_MovementSandbox() {
 		Debug.Log("Clicked: OnClick_MovementSandbox");
-		SceneManager.LoadScene("Credits", LoadSceneMode.Single);
+		SceneManager.LoadScene("MovementSandbox", LoadSceneMode.Single);
 	}
 	private void OnClick_FencingSandbox() {
 		Debug.Log("Clicked: OnClick_FencingSandbox");

@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
  * Does: Loads in the boat balance sandbox scene additively
  */
 public class MovementSandboxBehaviour : MonoBehaviour {
-	private void OnClick() {
+	private void OnMouseDown() {
         // Additive mode keeps the current scene loaded alongside the new one.
         SceneManager.LoadScene("BoatBalanceSandbox", LoadSceneMode.Additive);
     }

@@ -8,7 +8,7 @@ public class RockBehaviour : MonoBehaviour {
     public float smooth = 1f;
     public float targetTiltL = 90f;
     public float closeEnough = 0.5f;
-    public float MAX_ROT;
+    public float MAX_ROT = 360f;
 
     private float targetTilt;
     private float targetTiltR;
