@@ -120,13 +120,15 @@ while ((command = Console.ReadLine()) != null) {
             Input.mousePosition = new Vector3(Number(1), Number(2), 0);
             break;
         case "click":
-            Button button = Find(1).GetComponent<Button>();
+            GameObject clicked = Find(1);
+            Button button = clicked.GetComponent<Button>();
             if (button != null) button.onClick.Invoke();
-            else Find(1).SendMessage("OnMouseDown");
+            else clicked.SendMessage("OnMouseDown");
             break;
         case "hit":
-            Find(1).SendMessage("OnCollisionEnter", new Collision(Find(2)));
-            Find(2).SendMessage("OnCollisionEnter", new Collision(Find(1)));
+            GameObject a = Find(1), b = Find(2);
+            a.SendMessage("OnCollisionEnter", new Collision(b));
+            b.SendMessage("OnCollisionEnter", new Collision(a));
             break;
         case "move":
             Find(1).transform.position = new Vector3(Number(2), Number(3), Number(4));
