@@ -27,6 +27,7 @@ public class BoatPlatformMovementScript : MonoBehaviour {
         // Start and target are only recomputed while lerping is false.
         if (lerping == false) {
             // Initialise movement
+            lerping = true;
             startPos = this.transform.position;
             // The move is along z only, by moveAmount; W goes toward negative z and S toward
             // positive z.
@@ -36,11 +37,11 @@ public class BoatPlatformMovementScript : MonoBehaviour {
         }
         
         // The weight is speed times frame time, e.g. 0.1 × 0.02 = 0.002. The result sits 0.2% of
-        // the way from startPos toward targetPos.
-        this.transform.position = Vector3.Lerp(startPos,
+        // the way from the current position toward targetPos.
+        this.transform.position = Vector3.Lerp(this.transform.position,
                                         targetPos,
                                         speed * Time.deltaTime);
-        if (this.transform.position.z > targetPos.z - closeEnough) {
+        if (Mathf.Abs(this.transform.position.z - targetPos.z) < closeEnough) {
             lerping = false;
         }
     }

@@ -33,6 +33,7 @@ public class CrabMovementScript : MonoBehaviour{
 	private void LerpMove(bool movingRight) {
 		// Start and target are only recomputed while lerping is false.
 		if(lerping == false) {
+            lerping = true;
             startPos = this.transform.position;
             // The move is along z only, by moveAmount, in the direction of the pressed key, kept
             // between minTargetZ and maxTargetZ.
@@ -43,12 +44,12 @@ public class CrabMovementScript : MonoBehaviour{
         
 		// The weight is speed times frame time, e.g. 0.1 × 0.02 = 0.002, so each frame lands 0.2%
 		// of the way to the target.
-		transform.position = Vector3.Lerp(startPos,
+		transform.position = Vector3.Lerp(transform.position,
 										targetPos,
 										speed * Time.deltaTime);
 		float transZ = transform.position.z;
         
-		if(transZ > targetPos.z - closeEnough) {
+		if(Mathf.Abs(transZ - targetPos.z) < closeEnough) {
 			lerping = false;
 		}
     }

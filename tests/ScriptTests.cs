@@ -80,10 +80,10 @@ public class ScriptTests {
         boat.AddComponent<BoatPlatformMovementScript>();
         Run(boat, 10);
         Assert.Equal(new Vector3(1, 2, 3), boat.transform.position);
-        Run(boat, 10, key);
+        Run(boat, 600, key);
         Vector3 moved = boat.transform.position;
         Assert.Equal((1f, 2f), (moved.x, moved.y));
-        Assert.True((moved.z - 3) * direction > 0.01f);
+        Assert.InRange((moved.z - 3) * direction, 0.01f, 2f);
     }
 
     [Fact]
@@ -94,14 +94,15 @@ public class ScriptTests {
         CrabMovementScript orangeMovement = orange.AddComponent<CrabMovementScript>();
         orangeMovement.leftInput = KeyCode.LeftArrow;
         orangeMovement.rightInput = KeyCode.RightArrow;
-        Run(purple, 10, KeyCode.A);
+        Run(purple, 600, KeyCode.A);
         Run(orange, 10, KeyCode.A);
-        Assert.True(purple.transform.position.z < 0);
+        Assert.InRange(purple.transform.position.z, -1f, -0.01f);
         Assert.Equal(0, orange.transform.position.z);
         Run(orange, 10, KeyCode.RightArrow);
         Assert.True(orange.transform.position.z > 0);
 
-        purple.transform.position = new Vector3(0, 0, 6.9f);
+        purple = Make(0, 0, 6.9f);
+        purple.AddComponent<CrabMovementScript>();
         Run(purple, 1000, KeyCode.D);
         Assert.InRange(purple.transform.position.z, 6.9f, 7f);
     }
