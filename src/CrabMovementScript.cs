@@ -47,9 +47,7 @@ public class CrabMovementScript : MonoBehaviour{
 		transform.position = Vector3.Lerp(transform.position,
 										targetPos,
 										speed * Time.deltaTime);
-		float transZ = transform.position.z;
-        
-		if(Mathf.Abs(transZ - targetPos.z) < closeEnough) {
+		if(Mathf.Abs(transform.position.z - targetPos.z) < closeEnough) {
 			lerping = false;
 		}
     }

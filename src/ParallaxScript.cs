@@ -19,13 +19,12 @@ public class ParallaxScript : MonoBehaviour {
 	}
 	
 	void Update () {
-		float time = Time.time;
-		float calc = time * speed;
+		float angle = Time.time * speed;
 
         // The object circles in the y-z plane at the given radius, speed radians per second, while
         // x is left unchanged.
         this.transform.position = new Vector3(this.transform.position.x, 
-												centreY + Mathf.Cos(calc) * radius, 
-												centreZ + Mathf.Sin(calc) * radius);
+												centreY + Mathf.Cos(angle) * radius, 
+												centreZ + Mathf.Sin(angle) * radius);
 	}
 }
